@@ -1,0 +1,237 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+using System.Text;
+using Velsavex.BTS.Model;
+namespace Velsavex.BTS.DAL
+{
+	/// <summary>
+	/// 数据访问类:tblBugStatu
+	/// </summary>
+    	public class tblBugStatu
+	{
+        #region static item
+        //要操作的表名
+        static readonly string table = "tblBugStatu";
+        //主键
+        static readonly string pk = "bugStatuID";
+        //查询的全部字段
+        static readonly string allColumns = "bugStatuID,bugStatuName";
+        //数据列表查询字段
+        static readonly string dataColumns = "bugStatuID,bugStatuName";
+        //分页查询字段
+        static readonly string pageColumns = "bugStatuID,bugStatuName";
+        //前N条查询字段
+        static readonly string orderColumns = "bugStatuID,bugStatuName";
+        //表的排序
+        static readonly string orderby = " bugStatuID DESC";        
+
+        //设置排序方向
+        private string getOrder(string orderBy){
+            return  string.IsNullOrEmpty(orderBy)==true?orderby:orderBy;
+        }
+        #endregion
+
+        #region 增删改
+        /// <summary>
+        /// 取得主键最大值
+        /// </summary>
+        public int  GetMaxId()
+        {
+            object obj = HE.DBUtility.HESqlHelper.Max(table, pk, "1=1");
+            return obj == DBNull.Value ? 1 : Convert.ToInt32(obj) + 1;
+        }
+
+        public int GetMaxSort(int bugStatuID) 
+        {
+            object obj = HE.DBUtility.HESqlHelper.Max(table, pk, string.Format("bugStatuID='{0}'", bugStatuID));
+            return obj == DBNull.Value ? 1 : Convert.ToInt32(obj) + 1;
+        }
+
+        /// <summary>
+        /// 是否存在该条记录
+        /// </summary>
+        public bool Exist(int bugStatuID)
+        {
+            return Convert.ToInt32(HE.DBUtility.HESqlHelper.Count(table, string.Format("{0}='{1}'", pk, bugStatuID))) > 0;
+        }
+		
+		/// <summary>
+        /// 是否存在条件的记录
+        /// </summary>
+        public bool Exists(string strWhere)
+        {
+			return Convert.ToInt32(HE.DBUtility.HESqlHelper.Count(table, strWhere)) > 0;
+        }
+
+        /// <summary>
+        /// 查询统计数量
+        /// </summary>
+        public int Count(string strWhere)
+        {  
+            return HE.DBUtility.HESqlHelper.Count(table,strWhere);
+        }
+		
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public int Add(Velsavex.BTS.Model.tblBugStatu model)
+        {
+            model.bugStatuID = GetMaxId();
+
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format("INSERT INTO {0}(",table));
+            strSql.Append(allColumns);
+            strSql.Append(") VALUES (");
+            strSql.Append("@bugStatuID,@bugStatuName)");
+
+            SqlParameter[] parameters = {
+					new SqlParameter("@bugStatuID", SqlDbType.Int,4),
+					new SqlParameter("@bugStatuName", SqlDbType.NVarChar,64)
+			};			
+            parameters[0].Value = model.bugStatuID;
+            parameters[1].Value = model.bugStatuName;
+            return HE.DBUtility.HESqlHelper.Execute(strSql.ToString(),parameters);
+        }
+
+		/// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public int Update(Velsavex.BTS.Model.tblBugStatu model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(String.Format("UPDATE {0} SET ",table));
+            strSql.Append("bugStatuName=@bugStatuName");
+            strSql.Append(" WHERE bugStatuID=@bugStatuID");
+            SqlParameter[] parameters = {
+					new SqlParameter("@bugStatuID", SqlDbType.Int,4),
+					new SqlParameter("@bugStatuName", SqlDbType.NVarChar,64)};
+			parameters[0].Value = model.bugStatuID;
+			parameters[1].Value = model.bugStatuName;
+			
+            return HE.DBUtility.HESqlHelper.Execute(strSql.ToString(),parameters);
+        }
+
+		/// <summary>
+        /// 批量更新数据(存在循环插入时用)
+        /// </summary>
+        public int Updates(string sets, string strWhere)
+        {
+            return HE.DBUtility.HESqlHelper.Updates(table, sets, strWhere);
+        }
+
+
+        /// <summary>
+        /// 批量更新数据(允许修改主键)(存在循环插入时用)
+        /// </summary>
+        public int Updates(string sets, string strWhere,string primaryKeyIns)
+        {
+            return HE.DBUtility.HESqlHelper.Updates(table, sets, strWhere,pk,primaryKeyIns);
+        }
+
+        /// <summary>
+        /// 批量更新数据(一条SQL时用)
+        /// </summary>
+        public int Updates(List<Velsavex.BTS.Model.tblBugStatu> listModel, string strWhere)
+        {
+            strWhere = strWhere == "" ? "1=1" : strWhere;
+            List<string> lstStrSql = new List<string>();
+            foreach (Velsavex.BTS.Model.tblBugStatu model in listModel)
+            {
+                StringBuilder strSql = new StringBuilder();
+                strSql.Append(String.Format("UPDATE {0} SET ", table));
+                strSql.Append("bugStatuName='" + (model.bugStatuName ?? "").Replace("'", "''") + "'");
+                strSql.Append(String.Format(" WHERE {0}='{1}' AND {2}", pk, model.bugStatuID, strWhere));
+                lstStrSql.Add(strSql.ToString());
+            }
+
+            return HE.DBUtility.HESqlHelper.Executes(lstStrSql);
+        }
+
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        public int Delete(int bugStatuID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(String.Format("DELETE FROM {0} ",table));
+            strSql.Append(string.Format(" WHERE {0}=@{0}",pk));
+            SqlParameter[] parameters = {
+					new SqlParameter("@"+pk, SqlDbType.Int,4)			};
+			parameters[0].Value = bugStatuID;
+			
+			return HE.DBUtility.HESqlHelper.Execute(strSql.ToString(),parameters);
+        }
+
+		/// <summary>
+        /// 批量删除数据
+        /// </summary>
+        public int Deletes(string strWhere)
+        {
+            return HE.DBUtility.HESqlHelper.Deletes(table,strWhere);
+        }
+
+        /// <summary>
+        /// 批量删除数据(允许修改主键)
+        /// </summary>
+        public int Deletes(string strWhere,string primaryKeyIns)
+        {
+            return HE.DBUtility.HESqlHelper.Deletes(table,strWhere, pk, primaryKeyIns);
+        }
+        #endregion
+
+        #region 查询
+		/// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        public Velsavex.BTS.Model.tblBugStatu GetModel(int bugStatuID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format("SELECT {0}",allColumns));
+            strSql.Append(" FROM ");
+            strSql.Append(table);
+            strSql.Append(string.Format(" WHERE {0}=@{0}",pk));
+            SqlParameter[] parameters = {
+					new SqlParameter("@"+pk, SqlDbType.Int,4)
+			};
+			parameters[0].Value = bugStatuID;
+			
+			Velsavex.BTS.Model.tblBugStatu model=new Velsavex.BTS.Model.tblBugStatu();
+            DataTable dt=HE.DBUtility.HESqlHelper.Query(strSql.ToString(),parameters);
+			model.bugStatuID = bugStatuID;
+			if (dt.Rows.Count > 0) {
+				if(dt.Rows[0]["bugStatuName"]!=DBNull.Value )
+				{
+				    model.bugStatuName=Convert.ToString(dt.Rows[0]["bugStatuName"]);
+				}	
+				
+			}
+			return model;
+        }
+
+		/// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public DataTable GetData(string strWhere,string orderBy){
+            return HE.DBUtility.HESqlHelper.GetData(dataColumns,table,strWhere,getOrder(orderBy));
+        }
+
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        public DataSet GetPageData(int pageSize,int pageNum,string strWhere,string orderBy){ 
+            return HE.DBUtility.HESqlHelper.GetPageData(pageSize,pageNum,pageColumns,table,pk,strWhere,getOrder(orderBy)); 
+        }
+
+        /// <summary>
+        /// 获得前N条数据列表
+        /// </summary>
+        public DataTable GetOrderData(int topN, string strWhere,string orderBy)
+        {
+            return HE.DBUtility.HESqlHelper.GetData("Top "+ topN + " " + orderColumns, table, strWhere, getOrder(orderBy));
+        }
+
+        #endregion
+	}
+}

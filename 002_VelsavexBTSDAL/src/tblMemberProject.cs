@@ -1,0 +1,224 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Data.SqlClient;
+using HE.DBUtility;
+using Velsavex.BTS.Model;
+using System.Collections.Generic;
+
+namespace Velsavex.BTS.DAL
+{
+	/// <summary>
+	/// tblMemberProject：数据访问类
+	/// </summary>
+	public class tblMemberProject 
+	{
+		static readonly string table		= "tblMemberProject";
+		static readonly string pk			= "mpID";
+		
+		static readonly string allColumns	= "mpID,mpUserID,mpProjID";
+		
+		static readonly string dataColumns	= "mpID,mpUserID,mpProjID";
+		static readonly string pageColumns	= "mpID,mpUserID,mpProjID";
+		static readonly string orderColumns = "mpID,mpUserID,mpProjID";
+
+		static readonly string orderby		= " mpID DESC";
+
+		#region 私有方法
+		//排序字段
+		string getOrder(string orderBy){
+			return string.IsNullOrEmpty(orderBy) ? orderby : orderBy;
+		}
+		#endregion
+
+		#region 公有方法
+		/// <summary>
+		/// 获取最大ID
+		/// </summary>
+		public int GetMaxId(){
+			object obj = HESqlHelper.Max(table,pk,"1=1");
+			return obj == DBNull.Value ? 1 : Convert.ToInt32(obj) + 1;
+		}
+		
+		/// <summary>
+		/// 获取排序号
+		/// </summary>
+		public int GetMaxSort(int mpID){
+			object obj = HESqlHelper.Max(table, pk, string.Format("mpID='{0}'",mpID));
+			return obj == DBNull.Value ? 1 : Convert.ToInt32(obj) + 1;
+		}
+
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exist(int mpID){
+			return Convert.ToInt32(HESqlHelper.Count(table,string.Format("{0}='{1}'",pk,mpID))) > 0;
+		}
+		
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exists(string strWhere){
+			return Convert.ToInt32(HESqlHelper.Count(table,strWhere)) > 0;
+		}
+
+		/// <summary>
+		/// 统计记录数
+		/// </summary>
+		public int Count(string strWhere){
+			return HESqlHelper.Count(table,strWhere);
+		}
+
+
+		/// <summary>
+		/// 增加一条记录
+		/// </summary>
+		public int Add(Velsavex.BTS.Model.tblMemberProject model){
+            model.mpID = GetMaxId(); 
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append(string.Format("INSERT INTO {0}(", table));
+			strSql.Append(allColumns);
+			strSql.Append(") VALUES (");
+			strSql.Append("@mpID,@mpUserID,@mpProjID)");
+
+			SqlParameter[] parameters = {
+					new SqlParameter("@mpID",       SqlDbType.Int,  4),
+					new SqlParameter("@mpUserID",   SqlDbType.Int,  4),
+					new SqlParameter("@mpProjID",   SqlDbType.Int,  4)};
+					
+            parameters[0].Value = model.mpID;
+			parameters[1].Value = model.mpUserID;
+			parameters[2].Value = model.mpProjID;
+			return HESqlHelper.Execute(strSql.ToString(),parameters);
+		}
+		/// <summary>
+		/// 更新一条记录
+		/// </summary>
+		public int Update(Velsavex.BTS.Model.tblMemberProject model){
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append(string.Format("UPDATE {0} SET ", table));
+			strSql.Append("mpUserID=@mpUserID,");
+			strSql.Append("mpProjID=@mpProjID");
+			strSql.Append(" WHERE mpID=@mpID");
+						
+			SqlParameter[] parameters = {
+					new SqlParameter("@mpID",       SqlDbType.Int,  4),
+					new SqlParameter("@mpUserID",   SqlDbType.Int,  4),
+					new SqlParameter("@mpProjID",   SqlDbType.Int,  4)};
+            parameters[0].Value = model.mpID;
+			parameters[1].Value = model.mpUserID;
+			parameters[2].Value = model.mpProjID;
+			return HESqlHelper.Execute(strSql.ToString(),parameters);
+		}
+		/// <summary>
+		/// 修改多条记录
+		/// </summary>
+        /// <param name="sets">修改项，如：sql="UPDATE INTO Userinfo SET ";sql=sql+"column1='value1',";sql=sql+"column2='value2'";则passedComValue="column1='value1',column2='value2'"</param>
+        /// <param name="strWhere">条件语句，如：sql="UPDATE INTO Userinfo SET .... WHERE ID=1"则passedStrWhere="ID=1"</param>
+		public int Updates(string sets,string strWhere){
+			return HESqlHelper.Updates(table,sets,strWhere);
+		}
+		/// <summary>
+		/// 修改多条记录
+		/// </summary>
+		public int Updates(string sets,string strWhere, string primaryKeyIns){
+			return HESqlHelper.Updates(table,sets,strWhere,pk,primaryKeyIns);
+		}
+        /// <summary>
+        /// 修改列表，采用事物
+        /// </summary>
+        /// <param name="listModel">模型列表</param>
+        /// <param name="strWhere">附加条件，以此条件结合主键条件组合使用</param>
+        public int Updates(List<Velsavex.BTS.Model.tblMemberProject> listModel, string strWhere)
+        {
+            strWhere = strWhere == "" ? "1=1" : strWhere;
+            List<string> listSql = new List<string>();
+            foreach (Velsavex.BTS.Model.tblMemberProject model in listModel)
+            {
+                StringBuilder strSql = new StringBuilder();
+                strSql.Append(string.Format("UPDATE {0} SET ", table));
+				strSql.Append(@"mpUserID='" + model.mpUserID + "',"); 
+				strSql.Append(@"mpProjID='" + model.mpProjID + "'"); 
+                strSql.Append(string.Format(" WHERE {0}='{1}' AND {2}", pk, model.mpID, strWhere));
+                listSql.Add(strSql.ToString());
+            }
+            return HESqlHelper.Executes(listSql);
+        }
+		/// <summary>
+		/// 删除一条记录
+		/// </summary>
+		public int Delete(int mpID){
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append(string.Format("DELETE FROM {0} ", table));
+			strSql.Append(string.Format(" WHERE {0}=@{0}",pk));
+			SqlParameter[] parameters = {
+					new SqlParameter("@"+ pk, SqlDbType.Int,4)};
+			parameters[0].Value = mpID;
+			return HESqlHelper.Execute(strSql.ToString(),parameters);
+		}
+		/// <summary>
+		/// 删除符合条件的记录
+        /// 如果该条件是以用户指定的列进行循环获取的，那么该方法不适用
+		/// </summary>
+		public int Deletes(string strWhere){
+			return HESqlHelper.Deletes(table,strWhere);
+		}
+		/// <summary>
+		/// 删除多条记录
+		/// </summary>
+		public int Deletes(string strWhere,string primaryKeyIns){
+			return HESqlHelper.Deletes(table,strWhere,pk,primaryKeyIns);
+		}
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public Velsavex.BTS.Model.tblMemberProject GetModel(int mpID){		
+			StringBuilder strSql=new StringBuilder();
+            strSql.Append(string.Format("SELECT {0}", allColumns));
+			strSql.Append(" FROM ");
+			strSql.Append(table);
+			strSql.Append(string.Format(" WHERE {0}=@{0}",pk));
+			SqlParameter[] parameters = {
+					new SqlParameter("@"+ pk, SqlDbType.Int,4)};
+			parameters[0].Value = mpID;
+			
+			Velsavex.BTS.Model.tblMemberProject model=new Velsavex.BTS.Model.tblMemberProject();
+			DataTable dt=HESqlHelper.Query(strSql.ToString(),parameters);
+			model.mpID=mpID;
+			if(dt.Rows.Count>0){
+				if (dt.Rows[0]["mpUserID"]!=DBNull.Value){
+                    model.mpUserID = Convert.ToInt32(dt.Rows[0]["mpUserID"]);
+                }
+				if (dt.Rows[0]["mpProjID"]!=DBNull.Value){
+                    model.mpProjID = Convert.ToInt32(dt.Rows[0]["mpProjID"]);
+                }
+			}
+			return model;
+		}
+		/// <summary>
+		/// 获取记录列表
+		/// </summary>
+		public DataTable GetData(string strWhere,string orderBy){
+			return HESqlHelper.GetData(dataColumns, table, strWhere, getOrder(orderBy));
+		}
+		/// <summary>
+		/// 获取分页列表
+		/// </summary>
+		public DataSet GetPageData(int pageSize,int pageNum,string strWhere,string orderBy){
+			return HESqlHelper.GetPageData(pageSize,pageNum,pageColumns,table,pk,strWhere,getOrder(orderBy));			
+		}
+		/// <summary>
+		/// 获取排序顶级记录
+		/// </summary>
+		public DataTable GetOrderData(int topN,string strWhere,string orderBy){
+			return HESqlHelper.GetData("Top "+ topN +" "+ orderColumns, table, strWhere, getOrder(orderBy));
+		}
+        /// <summary>
+        /// 获取视图数据
+        /// </summary>
+        public DataTable GetDataFromView(string ViewName, string strWhere) {
+            return HESqlHelper.GetData("*", ViewName, strWhere, orderby);
+        }
+		#endregion
+	}
+}

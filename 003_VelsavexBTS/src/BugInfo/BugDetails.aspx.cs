@@ -1,0 +1,81 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Velsavex.BTS.BLL;
+using HE.Common;
+using System.Data;
+
+namespace Velsavex.BTS.BugInfo
+{
+    public partial class BugDetails : BasePage
+    {
+        tblBugInfo bllBugInfo=new tblBugInfo ();
+        tblUserInfo bllUserInfo=new tblUserInfo ();
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                BindData();
+            }
+        }
+
+        private void BindData()
+        {
+            string bugID=Convert.ToInt32(Request.QueryString["bugID"]).ToString();
+            DataTable tableBugInfo=bllBugInfo.GetDataFromView("View_BugInfo","bugID="+bugID);
+            try
+            {
+                lblBugLevel.Text = tableBugInfo.Rows[0]["bugLevelName"].ToString();
+                lblBugName.Text = tableBugInfo.Rows[0]["bugName"].ToString();
+                lblBugProj.Text =tableBugInfo .Rows [0]["projName"].ToString();
+                lblBugStatu.Text =tableBugInfo.Rows [0]["bugStatuName"] .ToString();
+                lblBugTime.Text =tableBugInfo.Rows[0]["bugReTime"].ToString();
+                lblBugType.Text =tableBugInfo.Rows [0]["bugTypeName"].ToString();
+                txtBugDetail.Text = tableBugInfo.Rows[0]["bugDetail"].ToString();
+            }
+            finally
+            {
+                if (tableBugInfo != null)
+                    tableBugInfo.Dispose();
+            }
+
+            //certain user
+            DataTable dtUserOrigin = bllUserInfo.GetDataFromView("View_BugInfo_Origin", "bugID='" + bugID + "'");
+            try
+            {
+                lblBugOrigin.Text = dtUserOrigin.Rows[0]["userName"].ToString();
+            }
+            finally
+            {
+                if (dtUserOrigin != null)
+                    dtUserOrigin.Dispose();
+            }
+
+            DataTable dtbugPrinci = bllUserInfo.GetDataFromView("View_BugInfo_Princi","bugID='"+bugID+"'");
+            try
+            {
+                if (dtbugPrinci.Rows[0]["userName"].ToString() == "")
+                {
+                    lblBugPrinci.Text = "";
+                }
+                else
+                {
+                    lblBugPrinci.Text = dtbugPrinci.Rows[0]["userName"].ToString(); 
+                }
+            }
+            finally
+            {
+                if (dtbugPrinci != null)
+                    dtbugPrinci.Dispose();
+            }
+
+        }
+
+        protected void btnCancel_Click(object sender, EventArgs e)
+        {
+            JScript.AlertAndRedirect("返回","BugManage.aspx");
+        }
+    }
+}
