@@ -7,7 +7,7 @@ namespace HE.Common
     /// <summary>
     /// 控件常用操作
     /// </summary>
-    public class BindControl
+    public class ControlBind
     {
 
         /// <summary>
@@ -169,6 +169,53 @@ namespace HE.Common
                     node.ChildNodes.Add(tnChild);
                 }
             }
+        }
+
+        /// <summary>
+        /// 清空下拉列表后绑定数据集，并选中值为selectedValue的项（无匹配时保留首项）
+        /// </summary>
+        public static void FillDropList(DataTable dt, DropDownList dp, string Text, string Value, int selectedValue)
+        {
+            dp.Items.Clear();
+            DropListBind(dt, dp, Text, Value);
+            ListItem li = dp.Items.FindByValue(selectedValue.ToString());
+            if (li != null)
+            {
+                dp.SelectedValue = li.Value;
+            }
+        }
+
+        /// <summary>
+        /// 绑定GridView：设置主键与页大小；recordCount为总记录数，customPaging为true时按自定义分页（数据源只含当前页）
+        /// </summary>
+        public static void GridViewBind(GridView gv, DataTable dt, string dataKeyNames, int pageSize, int recordCount, bool customPaging)
+        {
+            gv.DataKeyNames = dataKeyNames.Split(',');
+            gv.PageSize = pageSize;
+            gv.AllowCustomPaging = customPaging;
+            if (customPaging)
+            {
+                gv.VirtualItemCount = recordCount;
+            }
+            gv.DataSource = dt;
+            gv.DataBind();
+        }
+
+        /// <summary>
+        /// 获取GridView中复选框选中行的主键值，以逗号分隔，无选中时返回""
+        /// </summary>
+        public static string CheckValue(GridView gv, string checkBoxId)
+        {
+            System.Collections.Generic.List<string> ids = new System.Collections.Generic.List<string>();
+            foreach (GridViewRow row in gv.Rows)
+            {
+                CheckBox chb = row.FindControl(checkBoxId) as CheckBox;
+                if (chb != null && chb.Checked)
+                {
+                    ids.Add(gv.DataKeys[row.RowIndex].Value.ToString());
+                }
+            }
+            return string.Join(",", ids);
         }
 
         /// <summary>
