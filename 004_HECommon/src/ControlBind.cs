@@ -186,16 +186,15 @@ namespace HE.Common
         }
 
         /// <summary>
-        /// 绑定GridView：设置主键与页大小；recordCount为总记录数，customPaging为true时按自定义分页（数据源只含当前页）
+        /// 绑定GridView：设置主键与页大小；setPageIndex为true时转到第pageIndex页，否则保留调用者设置的页码与编辑行
         /// </summary>
-        public static void GridViewBind(GridView gv, DataTable dt, string dataKeyNames, int pageSize, int recordCount, bool customPaging)
+        public static void GridViewBind(GridView gv, DataTable dt, string dataKeyNames, int pageSize, int pageIndex, bool setPageIndex)
         {
             gv.DataKeyNames = dataKeyNames.Split(',');
             gv.PageSize = pageSize;
-            gv.AllowCustomPaging = customPaging;
-            if (customPaging)
+            if (setPageIndex)
             {
-                gv.VirtualItemCount = recordCount;
+                gv.PageIndex = pageIndex;
             }
             gv.DataSource = dt;
             gv.DataBind();
