@@ -67,6 +67,5 @@ namespace Velsavex.BTS.Tests
             Assert.Contains("alert('删除成功')", site.Html);
             Assert.DoesNotContain(user.userName + "</td><td>开发人员", site.Html);
         }
-
     }
 }

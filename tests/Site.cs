@@ -115,13 +115,17 @@ namespace Velsavex.BTS.Tests
             foreach (Match input in Regex.Matches(Html, "<input[^>]*>"))
             {
                 string type = Attribute(input.Value, "type"), name = Attribute(input.Value, "name");
-                if (name != null && (type == "text" || type == "hidden" || type == "password" || (type == "checkbox" && input.Value.Contains("checked"))))
+                if (name != null && !input.Value.Contains("disabled") && (type == "text" || type == "hidden" || type == "password" || (type == "checkbox" && input.Value.Contains("checked"))))
                 {
                     fields[name] = type == "checkbox" ? "on" : Attribute(input.Value, "value") ?? "";
                 }
             }
-            foreach (Match select in Regex.Matches(Html, "<select name=\"([^\"]*)\".*?</select>", RegexOptions.Singleline))
+            foreach (Match select in Regex.Matches(Html, "<select name=\"([^\"]*)\"[^>]*>.*?</select>", RegexOptions.Singleline))
             {
+                if (select.Value.Substring(0, select.Value.IndexOf('>')).Contains("disabled"))
+                {
+                    continue;
+                }
                 Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
                 option = option.Success ? option : Regex.Match(select.Value, "<option value=\"([^\"]*)\"");
                 if (option.Success)
@@ -129,9 +133,13 @@ namespace Velsavex.BTS.Tests
                     fields[WebUtility.HtmlDecode(select.Groups[1].Value)] = WebUtility.HtmlDecode(option.Groups[1].Value);
                 }
             }
-            foreach (Match area in Regex.Matches(Html, "<textarea name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+            foreach (Match area in Regex.Matches(Html, "<textarea name=\"([^\"]*)\"([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
             {
-                fields[WebUtility.HtmlDecode(area.Groups[1].Value)] = WebUtility.HtmlDecode(area.Groups[2].Value).TrimStart('\r', '\n');
+                if (area.Groups[2].Value.Contains("disabled"))
+                {
+                    continue;
+                }
+                fields[WebUtility.HtmlDecode(area.Groups[1].Value)] = WebUtility.HtmlDecode(area.Groups[3].Value).TrimStart('\r', '\n');
             }
             return fields;
         }
@@ -149,6 +157,21 @@ namespace Velsavex.BTS.Tests
         public static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>A bug of a new type, level and status in a new project.</summary>
+        public static Model.tblBugInfo Bug(int originator, int principal)
+        {
+            Model.tblBugType type = new Model.tblBugType { bugTypeName = Unique("类型") };
+            Model.tblBugLevel level = new Model.tblBugLevel { bugLevelName = Unique("等级") };
+            Model.tblBugStatu statu = new Model.tblBugStatu { bugStatuName = Unique("状态") };
+            new BLL.tblBugType().Add(type);
+            new BLL.tblBugLevel().Add(level);
+            new BLL.tblBugStatu().Add(statu);
+            Model.tblBugInfo bug = new Model.tblBugInfo { bugName = Unique("Bug"), bugTypeID = type.bugTypeID, bugLevelID = level.bugLevelID, bugStatu = statu.bugStatuID,
+                bugProjID = Project(1).projID, bugOriginator = originator, bugPrincipal = principal, bugDetail = "步骤", bugReTime = System.DateTime.Now };
+            new BLL.tblBugInfo().Add(bug);
+            return bug;
         }
 
         public static Model.tblUserInfo User(int role)
