@@ -33,7 +33,7 @@ namespace Velsavex.BTS.Tests
         public void DeletingUsersWithNoneCheckedAlertsAndKeepsTheList()
         {
             Site site = Site.LogIn("admin", "admin").Get("SysSetup/UserManage.aspx").Post("imgBtnDelete");
-            Assert.Contains("alert(", site.Html);
+            Assert.Matches("<script type=\"text/javascript\">alert\\('[^'<]+'\\);</script>", site.Html); // the error's quotes are escaped
             Assert.Contains(">admin<", site.Html);
         }
 
