@@ -39,6 +39,20 @@ namespace Velsavex.BTS.Tests
         }
 
         [Fact]
+        public void ProjectsAndMembersAddedAtOnceAllGetTheirOwnKeys()
+        {
+            Model.tblUserInfo user = Given.User(3);
+            Model.tblProjectInfo[] projects = new Model.tblProjectInfo[16];
+            System.Threading.Tasks.Parallel.For(0, projects.Length, i =>
+            {
+                projects[i] = Given.Project(1);
+                new BLL.tblMemberProject().Add(new Model.tblMemberProject { mpUserID = user.userID, mpProjID = projects[i].projID });
+            });
+            Assert.Equal(projects.Length, new HashSet<int>(System.Array.ConvertAll(projects, p => p.projID)).Count);
+            Assert.Equal(projects.Length, new BLL.tblMemberProject().Count("mpUserID=" + user.userID));
+        }
+
+        [Fact]
         public void ExecutesChangesNothingWhenOneStatementFails()
         {
             List<string> sql = new List<string> { "INSERT INTO tblBugType VALUES (9001, 'tx')", "INSERT INTO tblNoSuchTable VALUES (1)" };

@@ -18,6 +18,7 @@ namespace Velsavex.BTS.DAL
         private static readonly string pageColumns = "bugID,bugName,bugTypeID,bugLevelID,bugOriginator,bugPrincipal,bugProjID,bugStatu,bugDetail,bugReTime";    
         private static readonly string orderColumns = "bugID,bugName,bugTypeID,bugLevelID,bugOriginator,bugPrincipal,bugProjID,bugStatu,bugDetail,bugReTime";      
         private static readonly string orderby=" bugID DESC";    	
+        private static readonly object addLock = new object();//取最大主键与插入须在同一锁内，以免并发新增得到相同主键
 		public tblBugInfo()
 		{}
         
@@ -78,37 +79,40 @@ namespace Velsavex.BTS.DAL
 		/// </summary>
 		public int Add(Velsavex.BTS.Model.tblBugInfo model)
 		{		
-            StringBuilder strSql=new StringBuilder();
-            model.bugID = GetMaxId();//主键要求手动生成
-            strSql.Append(string.Format("INSERT INTO {0}(",table));
-            strSql.Append(allColumns);
-            strSql.Append(") VALUES (");
-            strSql.Append("@bugID,@bugName,@bugTypeID,@bugLevelID,@bugOriginator,@bugPrincipal,@bugProjID,@bugStatu,@bugDetail,@bugReTime)");
+            lock (addLock)
+            {
+                StringBuilder strSql=new StringBuilder();
+                model.bugID = GetMaxId();//主键要求手动生成
+                strSql.Append(string.Format("INSERT INTO {0}(",table));
+                strSql.Append(allColumns);
+                strSql.Append(") VALUES (");
+                strSql.Append("@bugID,@bugName,@bugTypeID,@bugLevelID,@bugOriginator,@bugPrincipal,@bugProjID,@bugStatu,@bugDetail,@bugReTime)");
 
-            SqlParameter[] parameters = {
-					new SqlParameter("@bugID", SqlDbType.Int,4),
-					new SqlParameter("@bugName", SqlDbType.NVarChar,64),
-					new SqlParameter("@bugTypeID", SqlDbType.Int,4),
-					new SqlParameter("@bugLevelID", SqlDbType.Int,4),
-					new SqlParameter("@bugOriginator", SqlDbType.Int,4),
-					new SqlParameter("@bugPrincipal", SqlDbType.Int,4),
-					new SqlParameter("@bugProjID", SqlDbType.Int,4),
-					new SqlParameter("@bugStatu", SqlDbType.Int,4),
-					new SqlParameter("@bugDetail", SqlDbType.Text),
-					new SqlParameter("@bugReTime", SqlDbType.SmallDateTime,4)};
+                SqlParameter[] parameters = {
+						new SqlParameter("@bugID", SqlDbType.Int,4),
+						new SqlParameter("@bugName", SqlDbType.NVarChar,64),
+						new SqlParameter("@bugTypeID", SqlDbType.Int,4),
+						new SqlParameter("@bugLevelID", SqlDbType.Int,4),
+						new SqlParameter("@bugOriginator", SqlDbType.Int,4),
+						new SqlParameter("@bugPrincipal", SqlDbType.Int,4),
+						new SqlParameter("@bugProjID", SqlDbType.Int,4),
+						new SqlParameter("@bugStatu", SqlDbType.Int,4),
+						new SqlParameter("@bugDetail", SqlDbType.Text),
+						new SqlParameter("@bugReTime", SqlDbType.SmallDateTime,4)};
 
-			parameters[0].Value = model.bugID;
-			parameters[1].Value = model.bugName;
-			parameters[2].Value = model.bugTypeID;
-			parameters[3].Value = model.bugLevelID;
-			parameters[4].Value = model.bugOriginator;
-			parameters[5].Value = model.bugPrincipal;
-			parameters[6].Value = model.bugProjID;
-			parameters[7].Value = model.bugStatu;
-			parameters[8].Value = model.bugDetail;
-			parameters[9].Value = model.bugReTime;
+				parameters[0].Value = model.bugID;
+				parameters[1].Value = model.bugName;
+				parameters[2].Value = model.bugTypeID;
+				parameters[3].Value = model.bugLevelID;
+				parameters[4].Value = model.bugOriginator;
+				parameters[5].Value = model.bugPrincipal;
+				parameters[6].Value = model.bugProjID;
+				parameters[7].Value = model.bugStatu;
+				parameters[8].Value = model.bugDetail;
+				parameters[9].Value = model.bugReTime;
 
-			return HESqlHelper.Execute(strSql.ToString(),parameters);
+				return HESqlHelper.Execute(strSql.ToString(),parameters);
+            }
 		}
 		/// <summary>
 		/// 更新一条数据
@@ -173,7 +177,7 @@ namespace Velsavex.BTS.DAL
         /// <returns></returns>
         public int Updates(List<Velsavex.BTS.Model.tblBugInfo> listModel, string strWhere)
         {
-            strWhere = strWhere == "" ? "1=1" : strWhere;
+            strWhere = string.IsNullOrEmpty(strWhere) ? "1=1" : strWhere;
             List<string> listStrSql = new List<string>();
             foreach (Velsavex.BTS.Model.tblBugInfo model in listModel)
             {

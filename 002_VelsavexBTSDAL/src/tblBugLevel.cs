@@ -18,6 +18,7 @@ namespace Velsavex.BTS.DAL
         private static readonly string pageColumns="bugLevelID,bugLevelName";    
         private static readonly string orderColumns="bugLevelID,bugLevelName";      
         private static readonly string orderby=" bugLevelID DESC";    	
+        private static readonly object addLock = new object();//取最大主键与插入须在同一锁内，以免并发新增得到相同主键
 		public tblBugLevel()
 		{}
         
@@ -78,21 +79,24 @@ namespace Velsavex.BTS.DAL
 		/// </summary>
 		public int Add(Velsavex.BTS.Model.tblBugLevel model)
 		{		
-            StringBuilder strSql=new StringBuilder();
-            model.bugLevelID = GetMaxId();//主键要求手动生成
-            strSql.Append(string.Format("INSERT INTO {0}(",table));
-            strSql.Append(allColumns);
-            strSql.Append(") VALUES (");
-            strSql.Append("@bugLevelID,@bugLevelName)");
+            lock (addLock)
+            {
+                StringBuilder strSql=new StringBuilder();
+                model.bugLevelID = GetMaxId();//主键要求手动生成
+                strSql.Append(string.Format("INSERT INTO {0}(",table));
+                strSql.Append(allColumns);
+                strSql.Append(") VALUES (");
+                strSql.Append("@bugLevelID,@bugLevelName)");
 
-            SqlParameter[] parameters = {
-					new SqlParameter("@bugLevelID", SqlDbType.Int,4),
-					new SqlParameter("@bugLevelName", SqlDbType.NVarChar,64)};
+                SqlParameter[] parameters = {
+						new SqlParameter("@bugLevelID", SqlDbType.Int,4),
+						new SqlParameter("@bugLevelName", SqlDbType.NVarChar,64)};
 
-			parameters[0].Value = model.bugLevelID;
-			parameters[1].Value = model.bugLevelName;
+				parameters[0].Value = model.bugLevelID;
+				parameters[1].Value = model.bugLevelName;
 
-			return HESqlHelper.Execute(strSql.ToString(),parameters);
+				return HESqlHelper.Execute(strSql.ToString(),parameters);
+            }
 		}
 		/// <summary>
 		/// 更新一条数据
@@ -133,7 +137,7 @@ namespace Velsavex.BTS.DAL
         /// <returns></returns>
         public int Updates(List<Velsavex.BTS.Model.tblBugLevel> listModel, string strWhere)
         {
-            strWhere = strWhere == "" ? "1=1" : strWhere;
+            strWhere = string.IsNullOrEmpty(strWhere) ? "1=1" : strWhere;
             List<string> listStrSql = new List<string>();
             foreach (Velsavex.BTS.Model.tblBugLevel model in listModel)
             {

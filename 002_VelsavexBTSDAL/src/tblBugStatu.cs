@@ -26,6 +26,7 @@ namespace Velsavex.BTS.DAL
         static readonly string orderColumns = "bugStatuID,bugStatuName";
         //表的排序
         static readonly string orderby = " bugStatuID DESC";        
+        static readonly object addLock = new object();//取最大主键与插入须在同一锁内，以免并发新增得到相同主键
 
         //设置排序方向
         private string getOrder(string orderBy){
@@ -78,21 +79,24 @@ namespace Velsavex.BTS.DAL
         /// </summary>
         public int Add(Velsavex.BTS.Model.tblBugStatu model)
         {
-            model.bugStatuID = GetMaxId();
+            lock (addLock)
+            {
+                model.bugStatuID = GetMaxId();
 
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format("INSERT INTO {0}(",table));
-            strSql.Append(allColumns);
-            strSql.Append(") VALUES (");
-            strSql.Append("@bugStatuID,@bugStatuName)");
+                StringBuilder strSql = new StringBuilder();
+                strSql.Append(string.Format("INSERT INTO {0}(",table));
+                strSql.Append(allColumns);
+                strSql.Append(") VALUES (");
+                strSql.Append("@bugStatuID,@bugStatuName)");
 
-            SqlParameter[] parameters = {
-					new SqlParameter("@bugStatuID", SqlDbType.Int,4),
-					new SqlParameter("@bugStatuName", SqlDbType.NVarChar,64)
-			};			
-            parameters[0].Value = model.bugStatuID;
-            parameters[1].Value = model.bugStatuName;
-            return HE.DBUtility.HESqlHelper.Execute(strSql.ToString(),parameters);
+                SqlParameter[] parameters = {
+						new SqlParameter("@bugStatuID", SqlDbType.Int,4),
+						new SqlParameter("@bugStatuName", SqlDbType.NVarChar,64)
+				};			
+                parameters[0].Value = model.bugStatuID;
+                parameters[1].Value = model.bugStatuName;
+                return HE.DBUtility.HESqlHelper.Execute(strSql.ToString(),parameters);
+            }
         }
 
 		/// <summary>
@@ -135,7 +139,7 @@ namespace Velsavex.BTS.DAL
         /// </summary>
         public int Updates(List<Velsavex.BTS.Model.tblBugStatu> listModel, string strWhere)
         {
-            strWhere = strWhere == "" ? "1=1" : strWhere;
+            strWhere = string.IsNullOrEmpty(strWhere) ? "1=1" : strWhere;
             List<string> lstStrSql = new List<string>();
             foreach (Velsavex.BTS.Model.tblBugStatu model in listModel)
             {

@@ -23,6 +23,7 @@ namespace Velsavex.BTS.DAL
 		static readonly string orderColumns = "mpID,mpUserID,mpProjID";
 
 		static readonly string orderby		= " mpID DESC";
+		static readonly object addLock = new object();//取最大主键与插入须在同一锁内，以免并发新增得到相同主键
 
 		#region 私有方法
 		//排序字段
@@ -74,22 +75,25 @@ namespace Velsavex.BTS.DAL
 		/// 增加一条记录
 		/// </summary>
 		public int Add(Velsavex.BTS.Model.tblMemberProject model){
-            model.mpID = GetMaxId(); 
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append(string.Format("INSERT INTO {0}(", table));
-			strSql.Append(allColumns);
-			strSql.Append(") VALUES (");
-			strSql.Append("@mpID,@mpUserID,@mpProjID)");
+            lock (addLock)
+            {
+                model.mpID = GetMaxId(); 
+				StringBuilder strSql=new StringBuilder();
+				strSql.Append(string.Format("INSERT INTO {0}(", table));
+				strSql.Append(allColumns);
+				strSql.Append(") VALUES (");
+				strSql.Append("@mpID,@mpUserID,@mpProjID)");
 
-			SqlParameter[] parameters = {
-					new SqlParameter("@mpID",       SqlDbType.Int,  4),
-					new SqlParameter("@mpUserID",   SqlDbType.Int,  4),
-					new SqlParameter("@mpProjID",   SqlDbType.Int,  4)};
+				SqlParameter[] parameters = {
+						new SqlParameter("@mpID",       SqlDbType.Int,  4),
+						new SqlParameter("@mpUserID",   SqlDbType.Int,  4),
+						new SqlParameter("@mpProjID",   SqlDbType.Int,  4)};
 					
-            parameters[0].Value = model.mpID;
-			parameters[1].Value = model.mpUserID;
-			parameters[2].Value = model.mpProjID;
-			return HESqlHelper.Execute(strSql.ToString(),parameters);
+                parameters[0].Value = model.mpID;
+				parameters[1].Value = model.mpUserID;
+				parameters[2].Value = model.mpProjID;
+				return HESqlHelper.Execute(strSql.ToString(),parameters);
+            }
 		}
 		/// <summary>
 		/// 更新一条记录
@@ -131,7 +135,7 @@ namespace Velsavex.BTS.DAL
         /// <param name="strWhere">附加条件，以此条件结合主键条件组合使用</param>
         public int Updates(List<Velsavex.BTS.Model.tblMemberProject> listModel, string strWhere)
         {
-            strWhere = strWhere == "" ? "1=1" : strWhere;
+            strWhere = string.IsNullOrEmpty(strWhere) ? "1=1" : strWhere;
             List<string> listSql = new List<string>();
             foreach (Velsavex.BTS.Model.tblMemberProject model in listModel)
             {

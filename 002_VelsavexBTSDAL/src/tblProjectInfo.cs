@@ -23,6 +23,7 @@ namespace Velsavex.BTS.DAL
 		static readonly string orderColumns = "projID,projName,projPM,projDesp,projEdition";
 
 		static readonly string orderby		= " projID DESC";
+		static readonly object addLock = new object();//取最大主键与插入须在同一锁内，以免并发新增得到相同主键
 
 		#region 私有方法
 		//排序字段
@@ -78,26 +79,29 @@ namespace Velsavex.BTS.DAL
 		/// 增加一条记录
 		/// </summary>
 		public int Add(Velsavex.BTS.Model.tblProjectInfo model){
-            model.projID = GetMaxId(); 
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append(string.Format("INSERT INTO {0}(", table));
-			strSql.Append(allColumns);
-			strSql.Append(") VALUES (");
-			strSql.Append("@projID,@projName,@projPM,@projDesp,@projEdition)");
+            lock (addLock)
+            {
+                model.projID = GetMaxId(); 
+				StringBuilder strSql=new StringBuilder();
+				strSql.Append(string.Format("INSERT INTO {0}(", table));
+				strSql.Append(allColumns);
+				strSql.Append(") VALUES (");
+				strSql.Append("@projID,@projName,@projPM,@projDesp,@projEdition)");
 
-			SqlParameter[] parameters = {
-					new SqlParameter("@projID",         SqlDbType.Int,          4),
-					new SqlParameter("@projName",       SqlDbType.NVarChar,     128),
-					new SqlParameter("@projPM",         SqlDbType.Int,          4),
-					new SqlParameter("@projDesp",       SqlDbType.Text),
-					new SqlParameter("@projEdition",    SqlDbType.NVarChar,     64)};
+				SqlParameter[] parameters = {
+						new SqlParameter("@projID",         SqlDbType.Int,          4),
+						new SqlParameter("@projName",       SqlDbType.NVarChar,     128),
+						new SqlParameter("@projPM",         SqlDbType.Int,          4),
+						new SqlParameter("@projDesp",       SqlDbType.Text),
+						new SqlParameter("@projEdition",    SqlDbType.NVarChar,     64)};
 					
-            parameters[0].Value = model.projID;
-			parameters[1].Value = model.projName;
-			parameters[2].Value = model.projPM;
-			parameters[3].Value = model.projDesp;
-			parameters[4].Value = model.projEdition;
-			return HESqlHelper.Execute(strSql.ToString(),parameters);
+                parameters[0].Value = model.projID;
+				parameters[1].Value = model.projName;
+				parameters[2].Value = model.projPM;
+				parameters[3].Value = model.projDesp;
+				parameters[4].Value = model.projEdition;
+				return HESqlHelper.Execute(strSql.ToString(),parameters);
+            }
 		}
 		/// <summary>
 		/// 更新一条记录
@@ -145,7 +149,7 @@ namespace Velsavex.BTS.DAL
         /// <param name="strWhere">附加条件，以此条件结合主键条件组合使用</param>
         public int Updates(List<Velsavex.BTS.Model.tblProjectInfo> listModel, string strWhere)
         {
-            strWhere = strWhere == "" ? "1=1" : strWhere;
+            strWhere = string.IsNullOrEmpty(strWhere) ? "1=1" : strWhere;
             List<string> listSql = new List<string>();
             foreach (Velsavex.BTS.Model.tblProjectInfo model in listModel)
             {

@@ -23,6 +23,7 @@ namespace Velsavex.BTS.DAL
 		static readonly string orderColumns = "userID,userRole,userName,userLoginName,userLoginPass,userDepart,userPosition";
 
 		static readonly string orderby		= " userID DESC";
+		static readonly object addLock = new object();//取最大主键与插入须在同一锁内，以免并发新增得到相同主键
 
         static readonly string viewName     = "View_User_Role";
 
@@ -80,30 +81,33 @@ namespace Velsavex.BTS.DAL
 		/// 增加一条记录
 		/// </summary>
 		public int Add(Velsavex.BTS.Model.tblUserInfo model){
-            model.userID = GetMaxId(); 
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append(string.Format("INSERT INTO {0}(", table));
-			strSql.Append(allColumns);
-			strSql.Append(") VALUES (");
-			strSql.Append("@userID,@userRole,@userName,@userLoginName,@userLoginPass,@userDepart,@userPosition)");
+            lock (addLock)
+            {
+                model.userID = GetMaxId(); 
+				StringBuilder strSql=new StringBuilder();
+				strSql.Append(string.Format("INSERT INTO {0}(", table));
+				strSql.Append(allColumns);
+				strSql.Append(") VALUES (");
+				strSql.Append("@userID,@userRole,@userName,@userLoginName,@userLoginPass,@userDepart,@userPosition)");
 
-			SqlParameter[] parameters = {
-					new SqlParameter("@userID",         SqlDbType.Int,          4),
-					new SqlParameter("@userRole",       SqlDbType.Int,          4),
-					new SqlParameter("@userName",       SqlDbType.NVarChar,     64),
-					new SqlParameter("@userLoginName",  SqlDbType.NVarChar,     256),
-					new SqlParameter("@userLoginPass",  SqlDbType.NVarChar,     256),
-					new SqlParameter("@userDepart",     SqlDbType.NVarChar,     128),
-					new SqlParameter("@userPosition",   SqlDbType.NVarChar,     64)};
+				SqlParameter[] parameters = {
+						new SqlParameter("@userID",         SqlDbType.Int,          4),
+						new SqlParameter("@userRole",       SqlDbType.Int,          4),
+						new SqlParameter("@userName",       SqlDbType.NVarChar,     64),
+						new SqlParameter("@userLoginName",  SqlDbType.NVarChar,     256),
+						new SqlParameter("@userLoginPass",  SqlDbType.NVarChar,     256),
+						new SqlParameter("@userDepart",     SqlDbType.NVarChar,     128),
+						new SqlParameter("@userPosition",   SqlDbType.NVarChar,     64)};
 					
-            parameters[0].Value = model.userID;
-			parameters[1].Value = model.userRole;
-			parameters[2].Value = model.userName;
-			parameters[3].Value = model.userLoginName;
-			parameters[4].Value = model.userLoginPass;
-			parameters[5].Value = model.userDepart;
-			parameters[6].Value = model.userPosition;
-			return HESqlHelper.Execute(strSql.ToString(),parameters);
+                parameters[0].Value = model.userID;
+				parameters[1].Value = model.userRole;
+				parameters[2].Value = model.userName;
+				parameters[3].Value = model.userLoginName;
+				parameters[4].Value = model.userLoginPass;
+				parameters[5].Value = model.userDepart;
+				parameters[6].Value = model.userPosition;
+				return HESqlHelper.Execute(strSql.ToString(),parameters);
+            }
 		}
 		/// <summary>
 		/// 更新一条记录
@@ -157,7 +161,7 @@ namespace Velsavex.BTS.DAL
         /// <param name="strWhere">附加条件，以此条件结合主键条件组合使用</param>
         public int Updates(List<Velsavex.BTS.Model.tblUserInfo> listModel, string strWhere)
         {
-            strWhere = strWhere == "" ? "1=1" : strWhere;
+            strWhere = string.IsNullOrEmpty(strWhere) ? "1=1" : strWhere;
             List<string> listSql = new List<string>();
             foreach (Velsavex.BTS.Model.tblUserInfo model in listModel)
             {

@@ -26,6 +26,7 @@ namespace Velsavex.BTS.DAL
         static readonly string orderColumns = "roleID,roleName,roleLevel";
         //表的排序
         static readonly string orderby = " roleID DESC";        
+        static readonly object addLock = new object();//取最大主键与插入须在同一锁内，以免并发新增得到相同主键
 
         //设置排序方向
         private string getOrder(string orderBy){
@@ -78,23 +79,26 @@ namespace Velsavex.BTS.DAL
         /// </summary>
         public int Add(Velsavex.BTS.Model.tblUserRole model)
         {
-            model.roleID = GetMaxId();
+            lock (addLock)
+            {
+                model.roleID = GetMaxId();
 
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format("INSERT INTO {0}(",table));
-            strSql.Append(allColumns);
-            strSql.Append(") VALUES (");
-            strSql.Append("@roleID,@roleName,@roleLevel)");
+                StringBuilder strSql = new StringBuilder();
+                strSql.Append(string.Format("INSERT INTO {0}(",table));
+                strSql.Append(allColumns);
+                strSql.Append(") VALUES (");
+                strSql.Append("@roleID,@roleName,@roleLevel)");
 
-            SqlParameter[] parameters = {
-					new SqlParameter("@roleID", SqlDbType.Int,4),
-					new SqlParameter("@roleName", SqlDbType.NVarChar,64),
-					new SqlParameter("@roleLevel", SqlDbType.Int,4)
-			};			
-            parameters[0].Value = model.roleID;
-            parameters[1].Value = model.roleName;
-            parameters[2].Value = model.roleLevel;
-            return HE.DBUtility.HESqlHelper.Execute(strSql.ToString(),parameters);
+                SqlParameter[] parameters = {
+						new SqlParameter("@roleID", SqlDbType.Int,4),
+						new SqlParameter("@roleName", SqlDbType.NVarChar,64),
+						new SqlParameter("@roleLevel", SqlDbType.Int,4)
+				};			
+                parameters[0].Value = model.roleID;
+                parameters[1].Value = model.roleName;
+                parameters[2].Value = model.roleLevel;
+                return HE.DBUtility.HESqlHelper.Execute(strSql.ToString(),parameters);
+            }
         }
 
 		/// <summary>
@@ -140,7 +144,7 @@ namespace Velsavex.BTS.DAL
         /// </summary>
         public int Updates(List<Velsavex.BTS.Model.tblUserRole> listModel, string strWhere)
         {
-            strWhere = strWhere == "" ? "1=1" : strWhere;
+            strWhere = string.IsNullOrEmpty(strWhere) ? "1=1" : strWhere;
             List<string> lstStrSql = new List<string>();
             foreach (Velsavex.BTS.Model.tblUserRole model in listModel)
             {
