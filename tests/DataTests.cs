@@ -53,6 +53,27 @@ namespace Velsavex.BTS.Tests
         }
 
         [Fact]
+        public void XmlKeepsPipesAndDeletesOnlyTheGivenID()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "<items><item><name>无ID</name></item></items>");
+            HE.Common.XML.XmlOperate xml = new HE.Common.XML.XmlOperate();
+            Assert.True(xml.Add(file, "item", new Dictionary<string, object> { { "name", "a|b" } }));
+            xml.Load(file);
+            System.Xml.XmlElement added = (System.Xml.XmlElement)xml.SelectSingleNode("//item[@ID]");
+            Assert.Equal("a|b", added.InnerText);
+            Assert.Equal(1, xml.Delete(file, added.GetAttribute("ID")));
+            Assert.Contains("无ID", System.IO.File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void ErrorLogOutsideARequestDoesNotBreakTheClass()
+        {
+            System.Exception first = Record.Exception(() => HE.Common.HEException.WriteLog("后台", new System.Exception("x")));
+            Assert.IsNotType<System.TypeInitializationException>(first);
+        }
+
+        [Fact]
         public void ExecutesChangesNothingWhenOneStatementFails()
         {
             List<string> sql = new List<string> { "INSERT INTO tblBugType VALUES (9001, 'tx')", "INSERT INTO tblNoSuchTable VALUES (1)" };

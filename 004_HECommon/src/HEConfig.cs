@@ -40,7 +40,7 @@ namespace HE.Common
         /// <returns>配置的参数整型值</returns>
         public static int GetIntAppSettings(String key)
         {
-            return Convert.ToInt32(GetAppSettings(key));
+            return Convert.ToInt32(ConfigurationManager.AppSettings[key]);
         }
 
         /// <summary>

@@ -10,7 +10,8 @@ namespace HE.Common
     /// </summary>
     public class HEException
     {
-        static string fileName = System.Web.HttpContext.Current.Server.MapPath(HEConfig.GetAppSettings("ErrorLogFilePath"));
+        static string fileName { get { return System.Web.Hosting.HostingEnvironment.MapPath(HEConfig.GetAppSettings("ErrorLogFilePath")); } }
+        static readonly object fileLock = new object();
 
         /// <summary>
         /// 自定义异常处理方法
@@ -29,10 +30,13 @@ namespace HE.Common
                     str += "错误源：" + ex.Source + "\r\n";											//来源
                     str += "错误Stack：" + ex.StackTrace + "\r\n";									//Stack
                     str += "---------------------------------------------------------\r\n\r\n";
-                    File.AppendAllText(fileName, str);
+                    lock (fileLock)
+                    {
+                        File.AppendAllText(fileName, str);
+                    }
                 }
-                catch
-                { throw new Exception("请确认已在配置文件AppSettings添加错误日志文件ErrorLogFilePath正确的值!"); }
+                catch (Exception e)
+                { throw new Exception("请确认已在配置文件AppSettings添加错误日志文件ErrorLogFilePath正确的值!", e); }
                 finally
                 { }
             }

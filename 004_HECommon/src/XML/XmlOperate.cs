@@ -87,9 +87,9 @@ namespace HE.Common.XML
                 XmlNodeList xmlList = this.SelectSingleNode(DocumentElement.Name).ChildNodes;
                 foreach (XmlNode xmlNode in xmlList)
                 {
-                    XmlElement header = (XmlElement)xmlNode;
+                    XmlElement header = xmlNode as XmlElement;
                     //如果找到父节点
-                    if (header.GetAttribute("ID") == parentID)
+                    if (header != null && header.GetAttribute("ID") == parentID)
                     {
                         //添加节点
                         header.AppendChild(element);
@@ -98,7 +98,8 @@ namespace HE.Common.XML
             }
             //保存文件
             Save(fileName);
-            return true;
+            //未找到父节点时元素未被添加
+            return element.ParentNode != null;
         }
 
 
@@ -122,9 +123,9 @@ namespace HE.Common.XML
             }
             foreach (XmlNode xmlNode in nodes)
             {
-                XmlElement header = (XmlElement)xmlNode;
-                //如果查找到此ID对应的元素，删除此元素
-                if (ID.Contains(header.GetAttribute("ID")))
+                XmlElement header = xmlNode as XmlElement;
+                //如果查找到此ID（多个ID以逗号分隔）对应的元素，删除此元素
+                if (header != null && Array.IndexOf(ID.Split(','), header.GetAttribute("ID")) >= 0)
                 {
                     this.SelectSingleNode(DocumentElement.Name).RemoveChild(xmlNode);
                     number += 1;
@@ -152,18 +153,18 @@ namespace HE.Common.XML
             XmlNodeList list = this.SelectSingleNode(DocumentElement.Name).ChildNodes;
             foreach (XmlNode node in list)
             {
-                XmlElement element = (XmlElement)node;
+                XmlElement element = node as XmlElement;
                 //如果查找到此ID对应的元素，修改该此元素
-                if (element.GetAttribute("ID") == ID)
+                if (element != null && element.GetAttribute("ID") == ID)
                 {
                     XmlNodeList subList = element.ChildNodes;
                     foreach (XmlNode subNode in subList)
                     {
-                        XmlElement subElement = (XmlElement)subNode;
+                        XmlElement subElement = subNode as XmlElement;
                         //循环赋值需要修改的元素
                         foreach (string key in keyAndVaules.Keys)
                         {
-                            if (subElement.Name == key)
+                            if (subElement != null && subElement.Name == key)
                             {
                                 subElement.InnerText = FiltrateControlCharacter(keyAndVaules[key].ToString());
                             }
@@ -194,7 +195,7 @@ namespace HE.Common.XML
         /// <returns>过滤后的字符串</returns>
         private string FiltrateControlCharacter(string content)
         {
-            return Regex.Replace(content, @"[\x00-\x08|\x0B-\x0C|\x0E-\x1F]", "");
+            return Regex.Replace(content, @"[\x00-\x08\x0B-\x0C\x0E-\x1F]", "");
         }
     }
 }
