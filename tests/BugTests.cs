@@ -59,6 +59,14 @@ namespace Velsavex.BTS.Tests
             Assert.Contains("alert('分配成功!')", admin.Html);
             Assert.Equal(developer.userID, new BLL.tblBugInfo().GetModel(bug.bugID).bugPrincipal);
             Assert.Contains(bug.bugName, Site.LogIn(developer.userLoginName, "pw").Get("BugInfo/BugManage.aspx").Html);
+
+            Model.tblBugInfo first = Given.Bug(tester.userID, 0), second = Given.Bug(tester.userID, 0);
+            admin.Get("BugInfo/BugManage.aspx");
+            admin.Post("imgBugCheck", admin.RowField(first.bugName, "chb") + "=on", admin.RowField(second.bugName, "chb") + "=on");
+            admin.Post("imgBtnTrans", "ddlPrincipal=" + developer.userID);
+            Assert.Equal(new[] { developer.userID, developer.userID },
+                new[] { new BLL.tblBugInfo().GetModel(first.bugID).bugPrincipal, new BLL.tblBugInfo().GetModel(second.bugID).bugPrincipal });
+            Assert.DoesNotContain("分配成功", admin.Get("BugInfo/BugManage.aspx").Post("imgBtnTrans").Html);
         }
 
         [Fact]
@@ -84,6 +92,11 @@ namespace Velsavex.BTS.Tests
             saved = new BLL.tblBugInfo().GetModel(bug.bugID);
             Assert.Equal(new[] { "改名", "测试补充" }, new[] { saved.bugName, saved.bugDetail });
             Assert.Equal(new[] { other.bugTypeID, other.bugLevelID, bug.bugStatu, other.bugProjID }, new[] { saved.bugTypeID, saved.bugLevelID, saved.bugStatu, saved.bugProjID });
+
+            site.Get("BugInfo/BugEdit.aspx?bugID=" + other.bugID);
+            Assert.DoesNotContain(other.bugName, site.Html);
+            site.Post("imgBugSumbit", "txtBugDetail=越权修改");
+            Assert.Equal("步骤", new BLL.tblBugInfo().GetModel(other.bugID).bugDetail);
         }
 
         [Fact]

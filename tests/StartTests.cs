@@ -48,6 +48,7 @@ namespace Velsavex.BTS.Tests
             Assert.Equal(user.userLoginName, site.Text("lblLoginName"));
             Assert.Equal("开发人员", site.Text("lblRole"));
             Assert.Equal("工程师", site.Text("lblPosi"));
+            Assert.NotEqual("pw", site.Text("lblPassword"));
         }
 
         [Fact]
@@ -55,7 +56,10 @@ namespace Velsavex.BTS.Tests
         {
             Model.tblUserInfo user = Given.Member(3);
             Site site = Site.LogIn(user.userLoginName, "pw").Get("SysSetup/PassChange.aspx")
-                .Post("btnOK", "txtNewPass=new'pw", "txtUserPassConfire=new'pw");
+                .Post("btnOK", "txtNewPass=new'pw", "txtUserPassConfire=new'pv");
+            Assert.DoesNotContain("window.parent.location", site.Html);
+            Assert.Contains("window.location.href='Main.aspx'", Site.LogIn(user.userLoginName, "pw").Html);
+            site.Post("btnOK", "txtNewPass=new'pw", "txtUserPassConfire=new'pw");
             Assert.Contains("window.parent.location.href='../Default.aspx'", site.Html);
             Assert.Contains("alert('用户名或密码错误')", Site.LogIn(user.userLoginName, "pw").Html);
             Assert.Contains("window.location.href='Main.aspx'", Site.LogIn(user.userLoginName, "new'pw").Html);

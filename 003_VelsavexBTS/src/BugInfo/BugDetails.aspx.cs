@@ -27,6 +27,11 @@ namespace Velsavex.BTS.BugInfo
             DataTable tableBugInfo=bllBugInfo.GetDataFromView("View_BugInfo","bugID="+bugID);
             try
             {
+                if (tableBugInfo.Rows.Count == 0)
+                {
+                    JScript.AlertAndRedirect("该Bug不存在", "BugManage.aspx");
+                    return;
+                }
                 lblBugLevel.Text = tableBugInfo.Rows[0]["bugLevelName"].ToString();
                 lblBugName.Text = tableBugInfo.Rows[0]["bugName"].ToString();
                 lblBugProj.Text =tableBugInfo .Rows [0]["projName"].ToString();

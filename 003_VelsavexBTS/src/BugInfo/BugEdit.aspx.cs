@@ -34,6 +34,11 @@ namespace Velsavex.BTS.BugInfo
         {
             bugID = Request.QueryString["bugID"];
             modelBugInfo = bllBugInfo.GetModel(Convert.ToInt32(bugID));
+            if (!IsOwnBug())
+            {
+                JScript.AlertAndRedirect("无权修改此Bug", "BugManage.aspx");
+                return;
+            }
             txtBugDetail.Text = modelBugInfo.bugDetail;
             txtBugName.Text = modelBugInfo.bugName;
             try
@@ -66,6 +71,10 @@ namespace Velsavex.BTS.BugInfo
         {
             bugID = Request.QueryString["bugID"];
             modelBugInfo = bllBugInfo.GetModel(Convert.ToInt32(bugID));
+            if (!IsOwnBug())
+            {
+                throw new Exception("无权修改此Bug");
+            }
             modelBugInfo.bugDetail = txtBugDetail.Text.Trim();
             modelBugInfo.bugID = Convert.ToInt32(bugID);
             modelBugInfo.bugLevelID = Convert.ToInt32(ddlLevel.SelectedItem.Value);
@@ -77,6 +86,21 @@ namespace Velsavex.BTS.BugInfo
             modelBugInfo.bugOriginator = modelBugInfo.bugOriginator;
             modelBugInfo.bugPrincipal = modelBugInfo.bugPrincipal;
             
+        }
+        /// <summary>
+        /// 测试人员只能修改自己提交的Bug，开发人员只能修改分配给自己的Bug
+        /// </summary>
+        private bool IsOwnBug()
+        {
+            switch (Session["roleID"].ToString())
+            {
+                case "3":
+                    return modelBugInfo.bugOriginator.ToString() == Session["userID"].ToString();
+                case "4":
+                    return modelBugInfo.bugPrincipal.ToString() == Session["userID"].ToString();
+                default:
+                    return true;
+            }
         }
         #region Click Event
         protected void imgBugSumbit_Click(object sender, System.Web.UI.ImageClickEventArgs e)

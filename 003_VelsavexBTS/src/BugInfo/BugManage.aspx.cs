@@ -111,7 +111,7 @@ namespace Velsavex.BTS.BugInfo
         {
            try
            {
-          using (DataTable dt = bllUserInfo.GetDataFromView("View_BugInfo_Origin", "bugID='" + ids + "'"))
+          using (DataTable dt = bllUserInfo.GetDataFromView("View_BugInfo_Origin", "bugID in (" + ids + ")"))
           {
               lblOriginator.Text = dt.Rows[0]["userName"].ToString();
           }
@@ -130,8 +130,15 @@ namespace Velsavex.BTS.BugInfo
         protected void imgBtnTrans_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
             string id = ControlBind.CheckValue(gvBugInfo, "chb");
-            bllBugInfo.Updates("bugPrincipal='" + ddlPrincipal.SelectedItem.Value + "'", "bugID='" + id + "'");
-            JScript.Alert("分配成功!");
+            try
+            {
+                bllBugInfo.Updates("bugPrincipal='" + ddlPrincipal.SelectedItem.Value + "'", "bugID in (" + id + ")");
+                JScript.Alert("分配成功!");
+            }
+            catch (Exception ex)
+            {
+                JScript.Alert(ex.Message);
+            }
         }
         #endregion
     }

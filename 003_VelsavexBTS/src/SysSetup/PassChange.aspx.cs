@@ -20,6 +20,16 @@ namespace Velsavex.BTS.SysSetup
 
         protected void btnOK_Click(object sender, EventArgs e)
         {
+            if (txtUserPassConfire.Text.Trim() == "")
+            {
+                JScript.Alert("新密码不能为空");
+                return;
+            }
+            if (txtNewPass.Text.Trim() != txtUserPassConfire.Text.Trim())
+            {
+                JScript.Alert("两次输入的密码不一致");
+                return;
+            }
             try
             {
                 bllUserInfo.Updates("userLoginPass='"+txtUserPassConfire.Text.Trim().Replace("'", "''")+"'","userID='"+Session["userID"].ToString()+"'");

@@ -29,7 +29,7 @@ namespace Velsavex.BTS.SysSetup
             
             lblDept.Text = modelUserInfo.userDepart;
             lblLoginName.Text = modelUserInfo.userLoginName;
-            lblPassword.Text = modelUserInfo.userLoginPass;
+            lblPassword.Text = "******";
             lblPosi.Text = modelUserInfo.userPosition;
 
             using (DataTable dt = bllUserRole.GetData("roleID='" + modelUserInfo.userRole + "'"))
