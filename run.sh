@@ -6,10 +6,10 @@
 set -e
 cd "$(dirname "$0")"
 root=$PWD
-web=$root/003_VelsavexBTS
+web=$root/Velsavex.BTS
 
 build() {
-    dotnet build 003_VelsavexBTS/003_VelsavexBTS.csproj
+    dotnet build Velsavex.BTS/Velsavex.BTS.csproj
     dotnet build tests/Velsavex.BTS.Tests.csproj
 }
 
