@@ -75,15 +75,15 @@ namespace Velsavex.BTS.ProjManage
                 }
                 else//编辑时绑定，读取projID,获取projPM
                 {
-                    DataTable dynt=bllProjInfo.GetDataFromView("View_Proj_User", "projID=" + Convert.ToInt32(Request.QueryString["projID"]));
+                    DataTable dtProjUser=bllProjInfo.GetDataFromView("View_Proj_User", "projID=" + Convert.ToInt32(Request.QueryString["projID"]));
                     try
                     {
-                        HE.Common.ControlBind.FillDropList(dt, ddlProjPM, "userName", "userID", Convert.ToInt32(dynt.Rows[0]["userID"].ToString()));
+                        HE.Common.ControlBind.FillDropList(dt, ddlProjPM, "userName", "userID", Convert.ToInt32(dtProjUser.Rows[0]["userID"].ToString()));
                     }
                     finally
                     {
-                        if (dynt != null)
-                            dynt.Dispose();
+                        if (dtProjUser != null)
+                            dtProjUser.Dispose();
                     }
                 }
             }

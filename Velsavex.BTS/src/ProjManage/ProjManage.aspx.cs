@@ -72,9 +72,9 @@ namespace Velsavex.BTS.ProjManage
             
             if (e.CommandName == "a")
             {
-                string a = e.CommandArgument.ToString();
+                string projID = e.CommandArgument.ToString();
 
-                Response.Redirect("ProjAddOrEdit.aspx?Edit=1&projID=" + a);
+                Response.Redirect("ProjAddOrEdit.aspx?Edit=1&projID=" + projID);
             }
         }
         #endregion

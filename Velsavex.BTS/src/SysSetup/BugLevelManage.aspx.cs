@@ -39,10 +39,10 @@ namespace Velsavex.BTS.SysSetup
             string bugLevelName = txtBugLevelName.Text.Trim();
             try
             {
-                BLL.tblBugLevel bllBugLevelName = new BLL.tblBugLevel();
+                BLL.tblBugLevel bllBugLevel = new BLL.tblBugLevel();
                 Model.tblBugLevel modelBugLevel = new Model.tblBugLevel();
                 modelBugLevel.bugLevelName = bugLevelName;
-                bllBugLevelName.Add(modelBugLevel);
+                bllBugLevel.Add(modelBugLevel);
                 JScript.Alert("添加成功");
             }
             catch (Exception ex)
@@ -93,12 +93,12 @@ namespace Velsavex.BTS.SysSetup
         {
             try
             {
-                Model.tblBugLevel modelCity = new Model.tblBugLevel();
+                Model.tblBugLevel modelBugLevel = new Model.tblBugLevel();
                 int id = int.Parse(gvBugLevel.DataKeys[e.RowIndex].Values[0].ToString());
-                modelCity.bugLevelID = id;
-                modelCity.bugLevelName = ((TextBox)gvBugLevel.Rows[e.RowIndex].FindControl("txtLevelName")).Text;
+                modelBugLevel.bugLevelID = id;
+                modelBugLevel.bugLevelName = ((TextBox)gvBugLevel.Rows[e.RowIndex].FindControl("txtLevelName")).Text;
                 BLL.tblBugLevel bllBugLevel = new BLL.tblBugLevel();
-                bllBugLevel.Update(modelCity);
+                bllBugLevel.Update(modelBugLevel);
                 gvBugLevel.EditIndex = -1;
                 JScript.Alert("更新成功");
             }

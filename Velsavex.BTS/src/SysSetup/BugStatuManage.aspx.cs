@@ -42,12 +42,12 @@ namespace Velsavex.BTS.SysSetup
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
-            string levelName = txtBugStatuName.Text.Trim();
+            string bugStatuName = txtBugStatuName.Text.Trim();
             try
             {
                 BLL.tblBugStatu bllBugStatu = new BLL.tblBugStatu();
                 Model.tblBugStatu modelBugStatu = new Model.tblBugStatu();
-                modelBugStatu.bugStatuName = levelName;
+                modelBugStatu.bugStatuName = bugStatuName;
                 bllBugStatu.Add(modelBugStatu);
                 JScript.Alert("添加成功");
             }
@@ -91,8 +91,8 @@ namespace Velsavex.BTS.SysSetup
                 //记录修改后的值
                 Model.tblBugStatu modelBugStatu = new Model.tblBugStatu();
                 //获取更新的编码
-                int levelID = int.Parse(gvBugStatu.DataKeys[e.RowIndex].Values[0].ToString());
-                modelBugStatu.bugStatuID = levelID;
+                int bugStatuID = int.Parse(gvBugStatu.DataKeys[e.RowIndex].Values[0].ToString());
+                modelBugStatu.bugStatuID = bugStatuID;
                 modelBugStatu.bugStatuName = ((TextBox)gvBugStatu.Rows[e.RowIndex].FindControl("txtStatuName")).Text;                
 
                 BLL.tblBugStatu bllBugStatu = new BLL.tblBugStatu();

@@ -112,8 +112,8 @@ namespace Velsavex.BTS.SysSetup
                 modelBugType.bugTypeID = bugTypeID;
                 modelBugType.bugTypeName = ((System.Web.UI.WebControls.TextBox)gvBugType.Rows[e.RowIndex].FindControl("txtBugTypeName")).Text ;
 
-                BLL.tblBugType BLLBugType = new BLL.tblBugType();
-                BLLBugType.Update(modelBugType);
+                BLL.tblBugType bllBugType = new BLL.tblBugType();
+                bllBugType.Update(modelBugType);
 
                 gvBugType.EditIndex = -1;
                 JScript.Alert("更新成功");

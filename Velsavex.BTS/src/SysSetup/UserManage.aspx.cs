@@ -60,11 +60,11 @@ namespace Velsavex.BTS.SysSetup
         {
             if (e.CommandName == "a")
             {
-                string userID1 = e.CommandArgument.ToString();
+                string userID = e.CommandArgument.ToString();
 
                 try
                 {
-                    DataTable dt = bllUserInfo.GetDataFromView("View_User_Role", "userID=" + Convert.ToInt32(userID1));
+                    DataTable dt = bllUserInfo.GetDataFromView("View_User_Role", "userID=" + Convert.ToInt32(userID));
                     BindDetails(dt);
                     ModelPop_ModalPopupExtender.Show();
 
@@ -76,8 +76,8 @@ namespace Velsavex.BTS.SysSetup
             }
             else
             {
-                string userID1 = e.CommandArgument.ToString();
-                Response.Redirect("UserInfoEdit.aspx?id=" + userID1);
+                string userID = e.CommandArgument.ToString();
+                Response.Redirect("UserInfoEdit.aspx?id=" + userID);
             }
         }
 
