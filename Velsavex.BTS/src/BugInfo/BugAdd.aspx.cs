@@ -30,48 +30,24 @@ namespace Velsavex.BTS.BugInfo
         {
             try
             {
-                DataTable bugLevelTable = bllBugLevel.GetData("");
-                try
+                using (DataTable bugLevelTable = bllBugLevel.GetData(""))
                 {
                     ControlBind.FillDropList(bugLevelTable, ddlLevel, "bugLevelName", "bugLevelID", 0);
                 }
-                finally
-                {
-                    if (bugLevelTable != null)
-                        bugLevelTable.Dispose();
-                }
 
-                DataTable bugStatuTable = bllBugStatu.GetData("");
-                try
+                using (DataTable bugStatuTable = bllBugStatu.GetData(""))
                 {
                     ControlBind.FillDropList(bugStatuTable, ddlStatu, "bugStatuName", "bugStatuID", 0);
                 }
-                finally
-                {
-                    if (bugStatuTable != null)
-                        bugStatuTable.Dispose();
-                }
 
-                DataTable bugTypeTable = bllBugType.GetData("");
-                try
+                using (DataTable bugTypeTable = bllBugType.GetData(""))
                 {
                     ControlBind.FillDropList(bugTypeTable, ddlType, "bugTypeName", "bugTypeID", 0);
                 }
-                finally
-                {
-                    if (bugTypeTable != null)
-                        bugTypeTable.Dispose();
-                }
 
-                DataTable projTable = bllProjInfo.GetData("");
-                try
+                using (DataTable projTable = bllProjInfo.GetData(""))
                 {
                     ControlBind.FillDropList(projTable,ddlProj,"projName","projID",0);
-                }
-                finally
-                {
-                    if (projTable != null)
-                        projTable.Dispose();
                 }
             }
             catch (Exception ex)

@@ -24,8 +24,7 @@ namespace Velsavex.BTS.BugInfo
         private void BindData()
         {
             string bugID=Convert.ToInt32(Request.QueryString["bugID"]).ToString();
-            DataTable tableBugInfo=bllBugInfo.GetDataFromView("View_BugInfo","bugID="+bugID);
-            try
+            using (DataTable tableBugInfo = bllBugInfo.GetDataFromView("View_BugInfo","bugID="+bugID))
             {
                 if (tableBugInfo.Rows.Count == 0)
                 {
@@ -40,26 +39,14 @@ namespace Velsavex.BTS.BugInfo
                 lblBugType.Text =tableBugInfo.Rows [0]["bugTypeName"].ToString();
                 txtBugDetail.Text = tableBugInfo.Rows[0]["bugDetail"].ToString();
             }
-            finally
-            {
-                if (tableBugInfo != null)
-                    tableBugInfo.Dispose();
-            }
 
             //certain user
-            DataTable dtUserOrigin = bllUserInfo.GetDataFromView("View_BugInfo_Origin", "bugID='" + bugID + "'");
-            try
+            using (DataTable dtUserOrigin = bllUserInfo.GetDataFromView("View_BugInfo_Origin", "bugID='" + bugID + "'"))
             {
                 lblBugOrigin.Text = dtUserOrigin.Rows[0]["userName"].ToString();
             }
-            finally
-            {
-                if (dtUserOrigin != null)
-                    dtUserOrigin.Dispose();
-            }
 
-            DataTable dtbugPrinci = bllUserInfo.GetDataFromView("View_BugInfo_Princi","bugID='"+bugID+"'");
-            try
+            using (DataTable dtbugPrinci = bllUserInfo.GetDataFromView("View_BugInfo_Princi","bugID='"+bugID+"'"))
             {
                 if (dtbugPrinci.Rows[0]["userName"].ToString() == "")
                 {
@@ -69,11 +56,6 @@ namespace Velsavex.BTS.BugInfo
                 {
                     lblBugPrinci.Text = dtbugPrinci.Rows[0]["userName"].ToString(); 
                 }
-            }
-            finally
-            {
-                if (dtbugPrinci != null)
-                    dtbugPrinci.Dispose();
             }
 
         }

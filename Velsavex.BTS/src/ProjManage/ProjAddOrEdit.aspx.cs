@@ -66,8 +66,7 @@ namespace Velsavex.BTS.ProjManage
 
         private void DropDownBind(int id)
         {
-            DataTable dt = bllUserInfo.GetData("");
-            try
+            using (DataTable dt = bllUserInfo.GetData(""))
             {
                 if (id == 0)//添加时绑定
                 {
@@ -75,22 +74,11 @@ namespace Velsavex.BTS.ProjManage
                 }
                 else//编辑时绑定，读取projID,获取projPM
                 {
-                    DataTable dtProjUser=bllProjInfo.GetDataFromView("View_Proj_User", "projID=" + Convert.ToInt32(Request.QueryString["projID"]));
-                    try
+                    using (DataTable dtProjUser = bllProjInfo.GetDataFromView("View_Proj_User", "projID=" + Convert.ToInt32(Request.QueryString["projID"])))
                     {
                         HE.Common.ControlBind.FillDropList(dt, ddlProjPM, "userName", "userID", Convert.ToInt32(dtProjUser.Rows[0]["userID"].ToString()));
                     }
-                    finally
-                    {
-                        if (dtProjUser != null)
-                            dtProjUser.Dispose();
-                    }
                 }
-            }
-            finally
-            {
-                if (dt != null)
-                    dt.Dispose();
             }
         }
 
