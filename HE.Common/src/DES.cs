@@ -49,11 +49,9 @@ namespace HE.Common
             //创建字符串对象(轻量的内存对象处理)
             StringBuilder ret = new StringBuilder();
 
-            byte b;
             //循环加密
-            foreach (byte b_loopVariable in ms.ToArray())
+            foreach (byte b in ms.ToArray())
             {
-                b = b_loopVariable;
                 ret.AppendFormat("{0:X2}", b);
             }
 

@@ -55,7 +55,7 @@ namespace Velsavex.BTS.DAL
         /// </summary>
         public bool Exist(int bugStatuID)
         {
-            return Convert.ToInt32(HE.DBUtility.HESqlHelper.Count(table, string.Format("{0}='{1}'", pk, bugStatuID))) > 0;
+            return HE.DBUtility.HESqlHelper.Count(table, string.Format("{0}='{1}'", pk, bugStatuID)) > 0;
         }
 		
 		/// <summary>
@@ -63,7 +63,7 @@ namespace Velsavex.BTS.DAL
         /// </summary>
         public bool Exists(string strWhere)
         {
-			return Convert.ToInt32(HE.DBUtility.HESqlHelper.Count(table, strWhere)) > 0;
+			return HE.DBUtility.HESqlHelper.Count(table, strWhere) > 0;
         }
 
         /// <summary>

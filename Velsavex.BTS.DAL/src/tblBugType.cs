@@ -52,8 +52,7 @@ namespace Velsavex.BTS.DAL
 		/// </summary>
         public bool Exist(int bugTypeID)
 		{
-            int cmdresult = Convert.ToInt32(HESqlHelper.Count(table, string.Format("{0}='{1}'", pk,bugTypeID)));
-            return cmdresult > 0;
+            return HESqlHelper.Count(table, string.Format("{0}='{1}'", pk,bugTypeID)) > 0;
 		}
         /// <summary>
         /// 检查是否有相同值
@@ -62,8 +61,7 @@ namespace Velsavex.BTS.DAL
         /// <returns></returns>
         public bool Exists(string strWhere)
 		{
-            int cmdresult = Convert.ToInt32(HESqlHelper.Count(table, strWhere));
-			return cmdresult > 0;
+            return HESqlHelper.Count(table, strWhere) > 0;
 		}
         /// <summary>
         /// 统计记录数

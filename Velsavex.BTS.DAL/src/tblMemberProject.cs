@@ -53,14 +53,14 @@ namespace Velsavex.BTS.DAL
 		/// 是否存在该记录
 		/// </summary>
 		public bool Exist(int mpID){
-			return Convert.ToInt32(HESqlHelper.Count(table,string.Format("{0}='{1}'",pk,mpID))) > 0;
+			return HESqlHelper.Count(table,string.Format("{0}='{1}'",pk,mpID)) > 0;
 		}
 		
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
 		public bool Exists(string strWhere){
-			return Convert.ToInt32(HESqlHelper.Count(table,strWhere)) > 0;
+			return HESqlHelper.Count(table,strWhere) > 0;
 		}
 
 		/// <summary>

@@ -57,14 +57,14 @@ namespace Velsavex.BTS.DAL
 		/// 是否存在该记录
 		/// </summary>
 		public bool Exist(int projID){
-			return Convert.ToInt32(HESqlHelper.Count(table,string.Format("{0}='{1}'",pk,projID))) > 0;
+			return HESqlHelper.Count(table,string.Format("{0}='{1}'",pk,projID)) > 0;
 		}
 		
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
 		public bool Exists(string strWhere){
-			return Convert.ToInt32(HESqlHelper.Count(table,strWhere)) > 0;
+			return HESqlHelper.Count(table,strWhere) > 0;
 		}
 
 		/// <summary>

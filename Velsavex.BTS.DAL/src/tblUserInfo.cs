@@ -59,14 +59,14 @@ namespace Velsavex.BTS.DAL
 		/// 是否存在该记录
 		/// </summary>
 		public bool Exist(int userID){
-			return Convert.ToInt32(HESqlHelper.Count(table,string.Format("{0}='{1}'",pk,userID))) > 0;
+			return HESqlHelper.Count(table,string.Format("{0}='{1}'",pk,userID)) > 0;
 		}
 		
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
 		public bool Exists(string strWhere){
-			return Convert.ToInt32(HESqlHelper.Count(table,strWhere)) > 0;
+			return HESqlHelper.Count(table,strWhere) > 0;
 		}
 
 		/// <summary>

@@ -83,8 +83,6 @@ namespace Velsavex.BTS.BugInfo
             modelBugInfo.bugTypeID = Convert.ToInt32(ddlType.SelectedItem.Value);
             modelBugInfo.bugReTime=DateTime.Now;
             modelBugInfo.bugName = txtBugName.Text.Trim();           
-            modelBugInfo.bugOriginator = modelBugInfo.bugOriginator;
-            modelBugInfo.bugPrincipal = modelBugInfo.bugPrincipal;
             
         }
         /// <summary>
