@@ -33,19 +33,19 @@ namespace Velsavex.BTS.BugInfo
                 case "3":
                     using (DataTable dt = bllBugInfo.GetDataFromView("View_BugInfo", "bugOriginator='" + Session["userID"].ToString() + "'"))
                     {
-                        ControlBind.GridViewBind(gvBugInfo, dt, "bugID", 10, 0, false);
+                        ControlBind.GridViewBind(gvBugInfo, dt, "bugID", gvBugInfo.PageSize, 0, false);
                     }
                     break;
                 case "4":
                     using (DataTable dt = bllBugInfo.GetDataFromView("View_BugInfo", "bugPrincipal='" + Session["userID"].ToString() + "'"))
                     {
-                        ControlBind.GridViewBind(gvBugInfo, dt, "bugID", 10, 0, false);
+                        ControlBind.GridViewBind(gvBugInfo, dt, "bugID", gvBugInfo.PageSize, 0, false);
                     }
                     break;
                 default :
                     using (DataTable dt = bllBugInfo.GetDataFromView("View_BugInfo",""))
                     {
-                        ControlBind.GridViewBind(gvBugInfo, dt, "bugID", 10, 0, false);
+                        ControlBind.GridViewBind(gvBugInfo, dt, "bugID", gvBugInfo.PageSize, 0, false);
                     }
                     break;
             }
